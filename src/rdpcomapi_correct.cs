@@ -93,6 +93,45 @@ namespace RDPCOMAPILib
     /// </summary>
     [TypeIdentifier("cc802d05-ae07-4c15-b496-db9d22aa0a84", "RDPCOMAPILib._IRDPSessionEvents_OnErrorEventHandler")]
     public delegate void _IRDPSessionEvents_OnErrorEventHandler([In] [MarshalAs(UnmanagedType.Struct)] object ErrorInfo);
+
+    /// <summary>
+    /// Представляет объект участника RDP-сессии.
+    /// </summary>
+    [TypeIdentifier()]
+    [Guid("EC0671B3-1B78-4B80-A464-9132247543E3")]
+    [ComImport()]
+    public interface RDPSRAPIAttendee : IRDPSRAPIAttendee
+    {
+    }
+
+    /// <summary>
+    /// Определяет уровень управления участника.
+    /// </summary>
+    [TypeIdentifier("cc802d05-ae07-4c15-b496-db9d22aa0a84", "RDPCOMAPILib.CTRL_LEVEL")]
+    public enum CTRL_LEVEL
+    {
+        CTRL_LEVEL_MIN = 0,
+        CTRL_LEVEL_INVALID = 0,
+        CTRL_LEVEL_NONE = 1,
+        CTRL_LEVEL_VIEW = 2,
+        CTRL_LEVEL_INTERACTIVE = 3,
+        CTRL_LEVEL_REQCTRL_VIEW = 4,
+        CTRL_LEVEL_REQCTRL_INTERACTIVE = 5,
+        CTRL_LEVEL_MAX = 5,
+    }
+
+    /// <summary>
+    /// Определяет причину отключения участника.
+    /// </summary>
+    [TypeIdentifier("cc802d05-ae07-4c15-b496-db9d22aa0a84", "RDPCOMAPILib.ATTENDEE_DISCONNECT_REASON")]
+    public enum ATTENDEE_DISCONNECT_REASON
+    {
+        ATTENDEE_DISCONNECT_REASON_MIN = 0,
+        ATTENDEE_DISCONNECT_REASON_APP = 0, // TerminateConnection was called
+        ATTENDEE_DISCONNECT_REASON_ERR = 1, // an error while serving it
+        ATTENDEE_DISCONNECT_REASON_CLI = 2, // the attendee asked to leave
+        ATTENDEE_DISCONNECT_REASON_MAX = 2,
+    }
 }
 
 #pragma warning restore 1591
