@@ -2,11 +2,9 @@
 
 namespace RDPCOMAPILib
 {
-    using System;
     using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using System.Runtime.InteropServices.ComTypes;
 
     /// <summary>
     /// Представляет интерфейс подключения участников RDP-сессии.
